@@ -1,0 +1,14 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: AssemblyTitle("OPOS")]
+[assembly: AssemblyDescription("OLE interface to OPOS-1.16")]
+[assembly: AssemblyConfiguration("")]
+[assembly: AssemblyCompany("microsoft")]
+[assembly: AssemblyProduct("")]
+[assembly: AssemblyCopyright("Public Domain")]
+[assembly: AssemblyTrademark("")]
+[assembly: AssemblyCulture("")]
+
+[assembly: System.Reflection.AssemblyVersionAttribute("1.16.0.0")]
+[assembly: System.Reflection.AssemblyDelaySignAttribute(false)]
