@@ -134,6 +134,14 @@ namespace OpenPOS.Devices
         [DispId(107)]
         public virtual extern int UpdateURLPage();
 
+        public virtual extern event _IOPOSGraphicDisplayEvents_DirectIOEventEventHandler DirectIOEvent;
+
+        public virtual extern event _IOPOSGraphicDisplayEvents_ErrorEventEventHandler ErrorEvent;
+
+        public virtual extern event _IOPOSGraphicDisplayEvents_OutputCompleteEventEventHandler OutputCompleteEvent;
+
+        public virtual extern event _IOPOSGraphicDisplayEvents_StatusUpdateEventEventHandler StatusUpdateEvent;
+
         /// <summary>
         /// The members below repeat the public ones through an explicit implementation of
         /// IOPOSGraphicDisplay_1_16. The properties exist only here, so code must cast to that
