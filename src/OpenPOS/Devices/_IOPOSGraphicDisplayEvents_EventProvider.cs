@@ -4,10 +4,9 @@ using System.Runtime.InteropServices.ComTypes;
 namespace OpenPOS.Devices
 {
     /// <summary>
-    /// Created by the runtime with the control as its argument when a handler is added to an event
-    /// of OPOSGraphicDisplayClass. It holds the handlers, advises one sink on the control's
-    /// connection point for _IOPOSGraphicDisplayEvents with the first handler and unadvises it when
-    /// the last one is removed.
+    /// The runtime creates it for the control when a handler is added to an event of
+    /// OPOSGraphicDisplayClass. It holds the handlers, and keeps one sink advised on the control's
+    /// connection point for _IOPOSGraphicDisplayEvents while any handler is set.
     /// </summary>
     internal sealed class _IOPOSGraphicDisplayEvents_EventProvider : _IOPOSGraphicDisplayEvents_Event, IDisposable
     {
@@ -19,7 +18,7 @@ namespace OpenPOS.Devices
         private IConnectionPoint connectionPoint;
         private int cookie;
 
-        public _IOPOSGraphicDisplayEvents_EventProvider(object control)
+        internal _IOPOSGraphicDisplayEvents_EventProvider(object control)
         {
             this.control = control;
         }
@@ -48,9 +47,6 @@ namespace OpenPOS.Devices
             remove { lock (this) { StatusUpdate -= value; Connect(); } }
         }
 
-        /// <summary>
-        /// Keeps the sink advised while any handler is set, and only then.
-        /// </summary>
         private void Connect()
         {
             if (DirectIO == null && Error == null && OutputComplete == null && StatusUpdate == null)
