@@ -11,31 +11,31 @@ namespace OpenPOS.Devices
     /// attribute the interface is dual, so early-bound calls go through the vtable in declaration
     /// order, and inserting or reordering members shifts every later slot.
     /// </summary>
-    [ComImport, Guid("CCB90401-B81E-11D2-AB74-0040054C3719"), TypeLibType(4160)]
+    [ComImport, Guid("CCB90401-B81E-11D2-AB74-0040054C3719"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IOPOSGraphicDisplay_1_16
     {
         /// <summary>
-        /// TypeLibFunc 0x40 is FHidden, which hides these SO members from type browsers. They must
+        /// FHidden hides these SO members from type browsers. They must
         /// stay first so they keep their vtable slots.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40), DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(1)]
         void SODataDummy([In] int Status);
         /// <summary>
         /// Both data arguments are in/out, so the caller's values can come back changed.
         /// </summary>
-        [DispId(2), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2), TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall)]
         void SODirectIO([In] int EventNumber, [In, Out] ref int pData, [MarshalAs(UnmanagedType.BStr), In, Out] ref string pString);
-        [DispId(3), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3), TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall)]
         void SOError([In] int ResultCode, [In] int ResultCodeExtended, [In] int ErrorLocus, [In, Out] ref int pErrorResponse);
-        [DispId(4), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SOOutputComplete([In] int OutputID);
-        [TypeLibFunc(0x40), DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
         void SOStatusUpdate([In] int Data);
         /// <summary>
         /// SOProcessID stays here, ahead of the properties, even though its DispId is 9. Vtable
         /// position follows declaration, not DispId.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40), DispId(9)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(9)]
         int SOProcessID();
 
         #region Properties
