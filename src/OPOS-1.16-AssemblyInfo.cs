@@ -10,5 +10,5 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyTrademark("")]
 [assembly: AssemblyCulture("")]
 
-[assembly: System.Reflection.AssemblyVersionAttribute("1.16.0.0")]
-[assembly: System.Reflection.AssemblyDelaySignAttribute(false)]
+[assembly: AssemblyVersion("1.16.0.0")]
+[assembly: AssemblyDelaySign(false)]
